@@ -15,7 +15,7 @@ namespace DormeVia
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( ConfigForm ) );
-            this.settingControl1 = new SettingControl();
+            this.settingControl1 = new WaveformControl();
             this.SuspendLayout();
             // 
             // settingControl1
@@ -42,9 +42,10 @@ namespace DormeVia
             this.Name = "ConfigForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Standalone Setup";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler( this.onFormClosed );
             this.ResumeLayout( false );
         }
 
-        private SettingControl settingControl1;
+        private WaveformControl settingControl1;
     }
 }

@@ -40,6 +40,7 @@ namespace DormeVia
                 text += String.Format("{0,-17}  {1:-17}\r\n", texts[i], texts[i + 6]);
             }
             text += texts[12];
+            graph.UpdatePulseText(text);
         }
         //return result description
         public override string[] GetResultDescription()

@@ -16,8 +16,8 @@ namespace DormeVia
         }
 
         /// <summary>
-        /// Builds a two-column text block of phase 1 and phase 2 figures; the text is assembled
-        /// here but not passed to the graph or returned.
+        /// Builds a two-column text block of phase 1 and phase 2 figures and shows it on the
+        /// graph.
         /// </summary>
         public override void ShowToGraph(ReceivedWaveformGraph graph)
         {
@@ -25,7 +25,7 @@ namespace DormeVia
 
             // Current figures are the measured voltages divided by the handler's resistance, so
             // with 200 V and 50 ohm the display reads 4.00 in the chosen unit.
-            string prefix = MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? "V" : "I";
+            string prefix = MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? "V" : "I";
             TEST_RESULT_PBW pbw = (TEST_RESULT_PBW)((PulseTestResultPBW)this.testResult).Result;
 
             // Fifteen slots: indices 0 to 5 hold phase 1, 6 to 11 hold phase 2, and 12 to 14 hold
@@ -36,11 +36,11 @@ namespace DormeVia
             for (int i = 0; i < 2; i++)
             {
                 keys[i * 6] = string.Format(" {0}{1}max: {2:0.00} {3}", prefix, i + 1,
-                    MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? pbw.Phase[i].Max : pbw.Phase[i].Max / this.resistance, this.Unit);
+                    MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? pbw.Phase[i].Max : pbw.Phase[i].Max / this.resistance, this.Unit);
                 keys[i * 6 + 1] = string.Format(" {0}{1}avg: {2:0.00} {3}", prefix, i + 1,
-                    MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? pbw.Phase[i].Avg : pbw.Phase[i].Avg / this.resistance, this.Unit);
+                    MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? pbw.Phase[i].Avg : pbw.Phase[i].Avg / this.resistance, this.Unit);
                 keys[i * 6 + 2] = string.Format(" {0}{1}min: {2:0.00} {3}", prefix, i + 1,
-                    MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? pbw.Phase[i].Min : pbw.Phase[i].Min / this.resistance, this.Unit);
+                    MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? pbw.Phase[i].Min : pbw.Phase[i].Min / this.resistance, this.Unit);
                 // Tilt comes as a fraction and is shown as a percentage, so 0.45 becomes 45.00 %.
                 keys[i * 6 + 3] = string.Format(" Tilt{0}: {1:0.00} %", i + 1, pbw.Phase[i].Tilt * 100);
                 keys[i * 6 + 4] = string.Format("Slope{0}: {1:0.00}  ", i + 1, pbw.Phase[i].Slope); ;
@@ -63,6 +63,7 @@ namespace DormeVia
             text += string.Format("{0,-17}\r\n", keys[12]);
             text += string.Format("{0}  \r\n", keys[13]);
             text += string.Format("{0}  \r\n", keys[14]);
+            graph.UpdatePulseText(text);
         }
 
         /// <summary>
@@ -111,17 +112,18 @@ namespace DormeVia
         {
             base.ShowToGraph(graph);
 
-            string prefix = MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? "V" : "I";
+            string prefix = MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? "V" : "I";
             string text = "";
             // The cast only succeeds when the handler was built from a PulseTestResultMDP, because
             // Result holds the MDP structure only for that type.
             TEST_RESULT_MDP mdp = (TEST_RESULT_MDP)((PulseTestResultMDP)this.testResult).Result;
             text += string.Format("{0}max: {1:0.00} {2}\r\n", prefix,
-                MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? mdp.VMax : mdp.VMax / this.resistance, this.Unit);
+                MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? mdp.VMax : mdp.VMax / this.resistance, this.Unit);
             // T50, T10 and Tr come in seconds and are multiplied by 1000 to give milliseconds.
             text += string.Format(" T50: {0:0.00} ms\r\n", mdp.T50 * 1000d);
             text += string.Format(" T10: {0:0.00} ms\r\n", mdp.T10 * 1000d);
             text += string.Format("  Tr: {0:0.00} ms\r\n", mdp.Tr * 1000d);
+            graph.UpdatePulseText(text);
         }
 
         public override string[] GetResultDescription()
@@ -155,15 +157,16 @@ namespace DormeVia
         {
             base.ShowToGraph(graph);
             string text = "";
-            string prefix = MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? "V" : "I";
+            string prefix = MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? "V" : "I";
             TEST_RESULT_MUD mud = (TEST_RESULT_MUD)((PulseTestResultMUD)this.testResult).Result;
             text += string.Format("{0}1max: {1:0.00} {2}\r\n", prefix,
-                MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? mud.V1Max : mud.V1Max / this.resistance, this.Unit);
+                MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? mud.V1Max : mud.V1Max / this.resistance, this.Unit);
             text += string.Format("{0}2max: {1:0.00} {2}\r\n", prefix,
-              MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? mud.V2Max : mud.V2Max / this.resistance, this.Unit);
+              MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? mud.V2Max : mud.V2Max / this.resistance, this.Unit);
             text += string.Format(" T50: {0:0.00} ms\r\n", mud.T50 * 1000d);
             text += string.Format(" T10: {0:0.00} ms\r\n", mud.T10 * 1000d);
             text += string.Format("  Tr: {0:0.00} ms\r\n", mud.Tr * 1000d);
+            graph.UpdatePulseText(text);
         }
 
         public override string[] GetResultDescription()
@@ -199,18 +202,19 @@ namespace DormeVia
         {
             base.ShowToGraph(graph);
 
-            string prefix = MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? "V" : "I";
+            string prefix = MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? "V" : "I";
             string text = "";
             TEST_RESULT_MTE mte = (TEST_RESULT_MTE)((PulseTestResultMTE)this.testResult).Result;
             text += string.Format(" {0}max: {1:0.00} {2}\r\n", prefix,
-                MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? mte.Phase.Max : mte.Phase.Max / this.resistance, this.Unit);
+                MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? mte.Phase.Max : mte.Phase.Max / this.resistance, this.Unit);
             text += string.Format(" {0}avg: {1:0.00} {2}\r\n", prefix,
-                MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? mte.Phase.Avg : mte.Phase.Avg / this.resistance, this.Unit);
+                MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? mte.Phase.Avg : mte.Phase.Avg / this.resistance, this.Unit);
             text += string.Format(" {0}min: {1:0.00} {2}\r\n", prefix,
-                MainForm.Instance.Display == DisplaySelect.DisplayVoltage ? mte.Phase.Min : mte.Phase.Min / this.resistance, this.Unit);
+                MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? mte.Phase.Min : mte.Phase.Min / this.resistance, this.Unit);
             text += string.Format(" Tilt: {0:0.00}  %\r\n", mte.Phase.Tilt * 100);
             text += string.Format("Slope: {0:0.00}  \r\n", mte.Phase.Slope);
             text += string.Format(" Time: {0:0.00} ms\r\n", mte.Phase.Time * 1000d);
+            graph.UpdatePulseText(text);
         }
 
         public override string[] GetResultDescription()

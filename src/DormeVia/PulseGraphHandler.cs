@@ -54,8 +54,8 @@ namespace DormeVia
                 // decimals.
                 str.Append(String.Format("{0:0.000000},{1}\n", ((double)j / (double)sampleRate), ((int)rawData[j]).ToString()));
             }
-            // Appends rather than overwrites, so saving twice to the same name doubles the rows.
-            System.IO.File.AppendAllText(fileName, str.ToString());
+            // Overwrites, so saving twice to the same name leaves one header.
+            System.IO.File.WriteAllText(fileName, str.ToString());
             return fileName;
         }
         //save test result as text to file

@@ -140,12 +140,13 @@ namespace DormeVia
             }
         }
         /// <summary>
-        /// The given text is not stored; setting it only refreshes the layout.
+        /// Shows the text in the figure panel at the top-right corner of the plot.
         /// </summary>
         public string FootNote
         {
             set
             {
+                this.labelFootNote.Text = value;
                 RecalculateFootNotePanelLocation();
             }
         }
@@ -153,8 +154,10 @@ namespace DormeVia
         private void RecalculateFootNotePanelLocation()
         {
             this.graph.AxisChange();
-            // Recomputes the pane transform for the top-right axis corner after the axes change.
-            this.graph.GraphPane.GeneralTransform(this.graph.GraphPane.XAxis.Scale.Max, this.graph.GraphPane.YAxis.Scale.Max, CoordType.AxisXYScale);
+            // Recomputes the pane transform for the top-right axis corner after the axes change,
+            // and puts the panel's top-right corner there.
+            PointF corner = this.graph.GraphPane.GeneralTransform(this.graph.GraphPane.XAxis.Scale.Max, this.graph.GraphPane.YAxis.Scale.Max, CoordType.AxisXYScale);
+            this.labelFootNote.Location = new Point((int)corner.X - this.labelFootNote.Width, (int)corner.Y);
             this.Refresh();
         }
 

@@ -142,9 +142,9 @@ namespace DormeVia
             if (this.amplitude < this.Amplitude)
             {
                 this.amplitude = this.Amplitude;
-                // Adding 0.1 as a double can give values like 1.4999, and the int cast then
-                // truncates them, so the loop may step past the intended value.
-                while ((int)(amplitude * 10d) % 5 != 0)
+                // Adding 0.1 as a double can give values like 1.4999, so the tenths are rounded,
+                // not truncated, before the test.
+                while ((int)Math.Round(amplitude * 10d) % 5 != 0)
                 {
                     this.amplitude += 0.1;
                 }
@@ -153,7 +153,7 @@ namespace DormeVia
             else
             {
                 this.amplitude = this.Amplitude;
-                while ((int)(amplitude * 10d) % 5 != 0)
+                while ((int)Math.Round(amplitude * 10d) % 5 != 0)
                 {
                     this.amplitude -= 0.1;
                 }
