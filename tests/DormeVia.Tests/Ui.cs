@@ -48,7 +48,7 @@ namespace DormeVia.Tests
         }
 
         /// <summary>
-        /// Runs the action while closing every message box it opens; returns the boxes' texts.
+        /// Runs the action while closing every message box it opens; returns the boxes' captions.
         /// </summary>
         public static string[] ClosingMessageBoxes(Action action)
         {
@@ -59,7 +59,7 @@ namespace DormeVia.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
                 {
-                    texts.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)) + " " + box.Text);
+                    texts.Add(box.Text);
                     box.Close();
                 }
             };
