@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -52,7 +53,7 @@ namespace DormeVia.Tests
         /// </summary>
         public static string[] ClosingMessageBoxes(Action action)
         {
-            var texts = new System.Collections.Generic.List<string>();
+            List<string> texts = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += (sender, e) =>
