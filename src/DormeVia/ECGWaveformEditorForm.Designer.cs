@@ -10,6 +10,10 @@ namespace DormeVia
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                MainForm.Instance.ConnectChanged -= new System.EventHandler<ConnectEventArgs>(onConnectChanged);
+            }
             base.Dispose(disposing);
         }
 
@@ -132,6 +136,7 @@ namespace DormeVia
             resources.ApplyResources(this.textFilePath, "textFilePath");
             this.textFilePath.Name = "textFilePath";
             this.textFilePath.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.onFilePathTextKeyPress);
+            this.textFilePath.TextChanged += new System.EventHandler(this.onFilePathTextChanged);
             // 
             // ECGWaveformEditorForm
             // 

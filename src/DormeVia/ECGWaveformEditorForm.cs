@@ -90,6 +90,7 @@ namespace DormeVia
             double[] rawData = ECGRaw.GetWaveformRawData(RawFormat.MivoZa, this.textFilePath.Text, 0, 800, out sampleRate);
             if (rawData == null || rawData.Length == 0)
             {
+                this.customWaveform = null;
                 Program.ShowMessageBox(this, "Load data failed", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -121,6 +122,11 @@ namespace DormeVia
                 MessageBox.Show("The file path is empty ", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
+            if (customWaveform == null)
+            {
+                MessageBox.Show("The waveform file isn't loaded", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             DialogResult result = MessageBox.Show("Save to device?", "Save", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result != DialogResult.Yes)
             {
@@ -136,6 +142,8 @@ namespace DormeVia
             // there, along with its max, min, length and rate.
             if (!DFS100.SavePatternRawData(7, customWaveform.Data.Max(), customWaveform.Data.Min(), out customWaveform.Data[0], (uint)(customWaveform.Data.Length), (int)(customWaveform.SampleRate)))
             {
+                this.progressTimer.Enabled = false;
+                MessageBox.Show("Save to device failed", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             this.progressTimer.Enabled = false;
@@ -153,15 +161,17 @@ namespace DormeVia
 
         private void onFileOpenClick(object sender, EventArgs e)
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Title = "ECG Waveform File";
-            dlg.Filter = "text files (*.*)|*.txt";
-            if (dlg.ShowDialog() != DialogResult.OK)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                return;
+                dlg.Title = "ECG Waveform File";
+                dlg.Filter = "text files (*.*)|*.txt";
+                if (dlg.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                this.textFilePath.Text = dlg.FileName;
+                EditWaveform();
             }
-            this.textFilePath.Text = dlg.FileName;
-            EditWaveform();
         }
 
         private void onFilePathTextKeyPress(object sender, KeyPressEventArgs e)
@@ -171,6 +181,13 @@ namespace DormeVia
             {
                 EditWaveform();
             }
+        }
+
+        private void onFilePathTextChanged(object sender, EventArgs e)
+        {
+            // The loaded waveform belongs to the path it came from, so editing the path drops it
+            // until the new path is loaded.
+            this.customWaveform = null;
         }
         private void onConnectChanged(object sender, ConnectEventArgs e)
         {

@@ -75,8 +75,11 @@ namespace DormeVia
         {
             // The graph snapshot is scaled to 1400 by 500 before saving as JPEG next to the
             // report.
-            MivoZa.Utils.ResizeImage(receivedWaveformGraph.graph.GetImage(), 1400, 500).Save(filePath + ".jpg",
-                System.Drawing.Imaging.ImageFormat.Jpeg);
+            using (System.Drawing.Image graphImage = receivedWaveformGraph.graph.GetImage())
+            using (System.Drawing.Image image = MivoZa.Utils.ResizeImage(graphImage, 1400, 500))
+            {
+                image.Save(filePath + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
             SaveAnalysisReportToFile(filePath);
         }
         //show raw data in graph

@@ -11,7 +11,7 @@ namespace DormeVia
     public class PulseTestResult
     {
         protected object testResult;
-        protected int[] data;
+        protected int[] data = new int[0];
 
         /// <summary>
         /// The pointer is read first as the common TEST_RESULT header to find the waveform type, so
@@ -50,7 +50,7 @@ namespace DormeVia
         {
             TEST_RESULT testResult = (TEST_RESULT)Marshal.PtrToStructure(result, typeof(TEST_RESULT));
             this.testResult = testResult;
-            // When size is zero no array is allocated, so Data stays null rather than empty.
+            // When size is zero nothing is copied, so Data stays empty.
             if (testResult.size != 0)
             {
                 data = new int[testResult.size];

@@ -27,6 +27,10 @@ namespace DormeVia
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                MainForm.Instance.ConnectChanged -= new System.EventHandler<ConnectEventArgs>(onConnectChanged);
+            }
             base.Dispose(disposing);
         }
 

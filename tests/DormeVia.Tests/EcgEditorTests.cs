@@ -58,6 +58,20 @@ namespace DormeVia.Tests
         }
 
         [Fact]
+        public void SaveWritesOnlyTheWaveformLoadedFromThePathShown()
+        {
+            Button save = Ui.Find<Button>(editor, "btnSave");
+            Load(WriteWaveform(250, 2500));
+            Ui.Find<TextBox>(editor, "textFilePath").Text = WriteWaveform(500, 5000);
+
+            Assert.Equal(new[] { "Warning" }, Ui.ClosingMessageBoxes(save.PerformClick, DialogResult.Yes));
+
+            Ui.PressKey(Ui.Find<TextBox>(editor, "textFilePath"), '\r');
+            Assert.Equal(new[] { "Save" }, Ui.ClosingMessageBoxes(save.PerformClick, DialogResult.Yes));
+            Assert.Equal(5000, Preview.Count);
+        }
+
+        [Fact]
         public void WaveformAtOrOverFullMemoryIsTurnedAway()
         {
             Load(WriteWaveform(250, 2500));

@@ -81,7 +81,22 @@ namespace DormeVia.Tests
 
             Assert.Equal(expected, result.GetType());
             Assert.Equal((int)type, result.TestResult.WaveformType);
-            Assert.Null(result.Data);
+            Assert.Empty(result.Data);
+        }
+
+        [Fact]
+        public void AResultWithoutSamplesIsShownAndSavedWithoutRows()
+        {
+            using (MainForm form = new MainForm())
+            {
+                typeof(MainForm).GetMethod("ShowTestResult", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { PulseTestResult.ConvertTo(NativeResult(PulseWaveformType.PulseWaveformBTE)) });
+                PulseGraphHandler handler = (PulseGraphHandler)typeof(MainForm)
+                    .GetField("pulseGraphHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                Assert.Equal(new[] { "Time,ADC" }, File.ReadAllLines(handler.SaveRawToFile(path)));
+            }
         }
 
         public static TheoryData<PulseWaveformType, object, string[]> Descriptions()

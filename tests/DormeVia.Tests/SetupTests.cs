@@ -51,6 +51,7 @@ namespace DormeVia.Tests
         [InlineData(1.5, 1.2, 1.0)]
         [InlineData(2.0, 1.7, 1.5)]
         [InlineData(1.0, 1.2, 1.5)]
+        [InlineData(0.5, 0.6, 1.0)]
         public void AmplitudeSnapsToHalvesInTheDirectionOfTheChange(double from, double typed, double expected)
         {
             Number("numAmplitude").Value = (decimal)from;

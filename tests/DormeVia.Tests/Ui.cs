@@ -49,9 +49,10 @@ namespace DormeVia.Tests
         }
 
         /// <summary>
-        /// Runs the action while closing every message box it opens; returns the boxes' captions.
+        /// Runs the action while closing every message box it opens, with the answer when one is
+        /// given; returns the boxes' captions.
         /// </summary>
-        public static string[] ClosingMessageBoxes(Action action)
+        public static string[] ClosingMessageBoxes(Action action, DialogResult answer = DialogResult.None)
         {
             List<string> texts = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -61,6 +62,7 @@ namespace DormeVia.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
                 {
                     texts.Add(box.Text);
+                    box.DialogResult = answer;
                     box.Close();
                 }
             };
