@@ -33,10 +33,10 @@ namespace FormControlEx
         public static void DrawSeparatorLine( this Form form, Graphics g, Control anchor ) {
             Point point1 = new Point( 10, anchor.Location.Y - 10 );
             Point point2 = new Point( anchor.Parent.ClientRectangle.Width - 10, anchor.Location.Y - 10 );
-            g.DrawLine( new Pen( SystemColors.ControlDark ), point1, point2 );
+            g.DrawLine( SystemPens.ControlDark, point1, point2 );
             point1.Offset( 0, 1 );
             point2.Offset( 0, 1 );
-            g.DrawLine( new Pen( Color.White ), point1, point2 );
+            g.DrawLine( Pens.White, point1, point2 );
         }
 
         /// <summary>
@@ -113,8 +113,10 @@ namespace FormControlEx
                     maxWidth = itemWidth;
                 }
             }
-            // With no items the width is 0.
-            ctrl.DropDownWidth = maxWidth;
+            // With no items there is no width to fit, and the combo box keeps its own.
+            if( maxWidth > 0 ) {
+                ctrl.DropDownWidth = maxWidth;
+            }
         }
 
     }

@@ -120,6 +120,20 @@ namespace DormeVia.Tests
         }
 
         [Fact]
+        public void AdjustDropDownWidthFitsTheWidestItemAndLeavesAnEmptyListAsItIs()
+        {
+            ComboBox combo = new ComboBox();
+            int width = combo.DropDownWidth;
+
+            ControlEx.AdjustDropDownWidth(combo);
+            Assert.Equal(width, combo.DropDownWidth);
+
+            combo.Items.AddRange(new object[] { "a", "a much longer item" });
+            ControlEx.AdjustDropDownWidth(combo);
+            Assert.Equal(TextRenderer.MeasureText("a much longer item", combo.Font).Width, combo.DropDownWidth);
+        }
+
+        [Fact]
         public void OffsetMovesByXAndY()
         {
             Control control = new Control { Location = new Point(10, 20) };
