@@ -110,7 +110,7 @@ namespace MivoZa {
                 burnThread.Start();
             }
             catch( Exception ex ) {
-                MessageBox.Show( "Update Firmware Failed", ex.ToString() );
+                MessageBox.Show( ex.ToString(), "Update Firmware Failed" );
                 Close();
             }
         }
