@@ -32,7 +32,7 @@ namespace DormeVia
             EnableControls(MainForm.Instance.Connected);
             title = this.Text;
             progressTimer.Interval = 1000;
-            progressTimer.Tick += new EventHandler(onProgressTimer); ;
+            progressTimer.Tick += new EventHandler(onProgressTimer);
         }
         /// <summary>
         /// Asks the device library what share of memory one waveform of this length and rate would

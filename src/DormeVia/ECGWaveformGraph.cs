@@ -84,7 +84,7 @@ namespace DormeVia
             {
                 // X is the sample index divided by the rate, so 500 samples at 250 Hz span 0 to 2
                 // seconds.
-                graph.GraphPane.CurveList[0].AddPoint((double)i / (double)sampleRate, data[i]);
+                graph.GraphPane.CurveList[0].AddPoint((double)i / sampleRate, data[i]);
             }
             graph.AxisChange();
             graph.Invalidate();

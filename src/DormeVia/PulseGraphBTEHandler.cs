@@ -26,12 +26,12 @@ namespace DormeVia
                 texts[i * 6 + 1] = String.Format(" {0}{1}avg: {2:0.00} {3}", voltageCurrentPrefix, i + 1, (MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage) ? result.Phase[i].Avg : result.Phase[i].Avg / resistance, Unit);
                 texts[i * 6 + 2] = String.Format(" {0}{1}min: {2:0.00} {3}", voltageCurrentPrefix, i + 1, (MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage) ? result.Phase[i].Min : result.Phase[i].Min / resistance, Unit);
                 // Tilt is scaled by 100, so 0.25 is shown as 25.00 %.
-                texts[i * 6 + 3] = String.Format(" Tilt{0}: {1:0.00} %", i + 1, ((double)result.Phase[i].Tilt) * 100);
+                texts[i * 6 + 3] = String.Format(" Tilt{0}: {1:0.00} %", i + 1, result.Phase[i].Tilt * 100);
                 texts[i * 6 + 4] = String.Format("Slope{0}: {1:0.00}  ", i + 1, result.Phase[i].Slope);
                 // Phase time is scaled by 1000 to milliseconds, so 0.0045 shows as 4.50 ms.
-                texts[i * 6 + 5] = String.Format(" Time{0}: {1:0.00} ms", i + 1, ((double)result.Phase[i].Time) * 1000);
+                texts[i * 6 + 5] = String.Format(" Time{0}: {1:0.00} ms", i + 1, result.Phase[i].Time * 1000);
             }
-            texts[12] = String.Format(" T1-T2: {0:0.00} ms", ((double)result.TDelta) * 1000);
+            texts[12] = String.Format(" T1-T2: {0:0.00} ms", result.TDelta * 1000);
 
             String text = "";
             for (int i = 0; i < 6; ++i)
@@ -58,11 +58,11 @@ namespace DormeVia
                 lines.Add(String.Format("I{0}avg, {1:0.00} A", i + 1, result.Phase[i].Avg / resistance));
                 lines.Add(String.Format("V{0}min, {1:0.00} V", i + 1, result.Phase[i].Min));
                 lines.Add(String.Format("I{0}min, {1:0.00} A", i + 1, result.Phase[i].Min / resistance));
-                lines.Add(String.Format("Tilt{0}, {1:0.00} %", i + 1, ((double)result.Phase[i].Tilt) * 100));
+                lines.Add(String.Format("Tilt{0}, {1:0.00} %", i + 1, result.Phase[i].Tilt * 100));
                 lines.Add(String.Format("Slope{0}, {1:0.00}", i + 1, result.Phase[i].Slope));
-                lines.Add(String.Format("Time{0}, {1:0.00} ms", i + 1, ((double)result.Phase[i].Time) * 1000));
+                lines.Add(String.Format("Time{0}, {1:0.00} ms", i + 1, result.Phase[i].Time * 1000));
             }
-            lines.Add(String.Format("T1-T2, {0:0.00} ms", ((double)result.TDelta) * 1000));
+            lines.Add(String.Format("T1-T2, {0:0.00} ms", result.TDelta * 1000));
             return (String[])lines.ToArray(typeof(String));
         }
     }

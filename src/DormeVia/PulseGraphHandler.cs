@@ -41,7 +41,6 @@ namespace DormeVia
         //save raw data graph as csv file
         public string SaveRawToFile(string filePath)
         {
-            PelbeNor.TEST_RESULT result = ((PulseTestResult)testResult).TestResult;
             int[] rawData = ((PulseTestResult)testResult).Data;
             StringBuilder str = new StringBuilder(0);
             // The suffix is appended here; the caller passes a path without extension.
@@ -52,7 +51,7 @@ namespace DormeVia
             {
                 // Time column is the sample index over the device sample rate, written with six
                 // decimals.
-                str.Append(String.Format("{0:0.000000},{1}\n", ((double)j / (double)sampleRate), ((int)rawData[j]).ToString()));
+                str.Append(String.Format("{0:0.000000},{1}\n", (double)j / sampleRate, rawData[j].ToString()));
             }
             // Overwrites, so saving twice to the same name leaves one header.
             System.IO.File.WriteAllText(fileName, str.ToString());

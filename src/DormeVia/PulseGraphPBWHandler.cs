@@ -43,7 +43,7 @@ namespace DormeVia
                     MainForm.Instance.Display == ShockDisplay.ShockDisplayVoltage ? pbw.Phase[i].Min : pbw.Phase[i].Min / this.resistance, this.Unit);
                 // Tilt comes as a fraction and is shown as a percentage, so 0.45 becomes 45.00 %.
                 keys[i * 6 + 3] = string.Format(" Tilt{0}: {1:0.00} %", i + 1, pbw.Phase[i].Tilt * 100);
-                keys[i * 6 + 4] = string.Format("Slope{0}: {1:0.00}  ", i + 1, pbw.Phase[i].Slope); ;
+                keys[i * 6 + 4] = string.Format("Slope{0}: {1:0.00}  ", i + 1, pbw.Phase[i].Slope);
                 // Time values come in seconds and are shown in milliseconds, so 0.0045 becomes
                 // 4.50 ms.
                 keys[i * 6 + 5] = string.Format(" Time{0}: {1:0.00} ms", i + 1, pbw.Phase[i].Time * 1000);

@@ -107,7 +107,7 @@ namespace DormeVia
 
         private void onFrequencyValueChanged(Object sender, EventArgs e)
         {
-            ((NumericUpDown)this.numBPM).SafeSetValue(this.numFrequency.Value * 60 + 0.05m);
+            this.numBPM.SafeSetValue(this.numFrequency.Value * 60 + 0.05m);
         }
 
         private void onBPMValueChanged(Object sender, EventArgs e)
